@@ -10,8 +10,8 @@ public class Rotate : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// Only the Y rate is applied, scaled by frame time so it is per second.
-		transform.Rotate (0, angleYPerSecond * Time.deltaTime, 0);
+		// Each rate is scaled by frame time so it is per second.
+		transform.Rotate (angleXPerSecond * Time.deltaTime, angleYPerSecond * Time.deltaTime, angleZPerSecond * Time.deltaTime);
 
 		
 	}

@@ -39,9 +39,10 @@ public class eatgameplay : MonoBehaviour {
 		if (player != null && ragdol != null) {
 			dist = Vector3.Distance (player.transform.position, ragdol.transform.position);
 
-			// Eat button appears only within 5 units of the ragdoll.
+			// Eat and pick buttons appear only within 5 units of the ragdoll.
 			if (dist <= 5) {
 				eatbtn.SetActive (true);
+				pickbtn.SetActive (true);
 			} else {
 				eatbtn.SetActive(false);
 				pickbtn.SetActive(false);

@@ -248,7 +248,7 @@ public class gameplay : MonoBehaviour
 
 		if (PlayerPrefs.GetString ("SceneSelection") == "M2") 
 		{
-			if (Currentlevel < 3) 
+			if (Currentlevel1 < 3) 
 			{
 				Tiger [1].gameObject.SetActive (false);	
 
@@ -1086,9 +1086,9 @@ public class gameplay : MonoBehaviour
 		// wait, the award and the level change are delayed until it resumes.
 		yield return new WaitForSeconds (3);
 
-		TotalScore = PlayerPrefs.GetInt ("TotalScore");
+		TotalScore = PlayerPrefs.GetInt ("Totalscore");
 
-		PlayerPrefs.SetInt ("TotalScore", TotalScore + 300);
+		PlayerPrefs.SetInt ("Totalscore", TotalScore + 300);
 
 		Success.SetActive (true);
 
