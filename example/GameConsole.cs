@@ -89,12 +89,13 @@ public static class GameConsole
 			Usable (arg)?.GetComponent<IPointerUpHandler> ()?.OnPointerUp (new PointerEventData ());
 			break;
 		case "enter":
-			inside.Add (Named (arg));
-			Named (arg).SendMessage ("OnTriggerEnter", PlayerCollider ());
-			break;
 		case "exit":
-			inside.Remove (Named (arg));
-			Named (arg).SendMessage ("OnTriggerExit", PlayerCollider ());
+			var zone = Named (arg);
+			if (words [0] == "enter")
+				inside.Add (zone);
+			else
+				inside.Remove (zone);
+			zone.SendMessage (words [0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", PlayerCollider ());
 			break;
 		case "move":
 			var p = words.Skip (1).Select (w => float.Parse (w, Invariant)).ToArray ();
@@ -149,10 +150,12 @@ public static class GameConsole
 		var active = Engine.objects.Where (g => g.activeInHierarchy).ToList ();
 		Console.WriteLine ("objects: " + string.Join (", ", active.Select (g => g.name)));
 		foreach (var g in active) {
-			if (g.GetComponent<Text> () != null)
-				Console.WriteLine ("text " + g.name + ": " + g.GetComponent<Text> ().text);
-			if (g.GetComponent<Animation> ()?.playing != null)
-				Console.WriteLine ("animation " + g.name + ": " + g.GetComponent<Animation> ().playing);
+			var text = g.GetComponent<Text> ();
+			var anim = g.GetComponent<Animation> ();
+			if (text != null)
+				Console.WriteLine ("text " + g.name + ": " + text.text);
+			if (anim?.playing != null)
+				Console.WriteLine ("animation " + g.name + ": " + anim.playing);
 		}
 		Console.WriteLine ("prefs: " + string.Join (", ", PlayerPrefs.prefs.Select (p => p.Key + "=" + p.Value)));
 	}
