@@ -104,8 +104,11 @@ public class DenFamilyController : MonoBehaviour {
 	}
 	IEnumerator startsleep () {
 		yield return new WaitForSeconds (1);
-		Playeranim.Play ("Go To Sleep");
-		Mateanim.Play ("Go To Sleep");
-		Childanim.Play ("Go To Sleep");
+		// Woken within the second: the family stays awake.
+		if (sleepplayer) {
+			Playeranim.Play ("Go To Sleep");
+			Mateanim.Play ("Go To Sleep");
+			Childanim.Play ("Go To Sleep");
+		}
 	}
 }

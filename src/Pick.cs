@@ -29,7 +29,7 @@ public class Pick : MonoBehaviour , IPointerDownHandler ,IPointerUpHandler{
 	}
 
 	/// <summary>
-	/// Pointer down and up each flip the flag rather than set it.
+	/// Pointer down flips the flag on; release clears it.
 	/// </summary>
 	public void OnPointerDown(PointerEventData eventData){
         PickAnimal = !PickAnimal;
@@ -38,7 +38,7 @@ public class Pick : MonoBehaviour , IPointerDownHandler ,IPointerUpHandler{
 
     public void OnPointerUp(PointerEventData eventData)
     {
-        PickAnimal = !PickAnimal;
+        PickAnimal = false;
         
 
     }

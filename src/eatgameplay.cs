@@ -19,6 +19,7 @@ public class eatgameplay : MonoBehaviour {
 	int level;
 	int i=0;
 	int j=0;
+	int k=0;
 	void Start () {
 		// WaitForSeconds uses scaled time, so the delayed coroutines here need a nonzero time
 		// scale.
@@ -62,20 +63,21 @@ public class eatgameplay : MonoBehaviour {
 
 				if(end==true)
 				{
-				// j makes popshow fire once per meal; ragdolDestroy resets it.
+				// j makes popshow, the prey's removal and the health gain happen once per meal;
+				// ragdolDestroy resets it.
 				if(j==0)
 				{
 					popshow=true;
 					j=1;
+					StartCoroutine(ragdolDestroy());
+					// Only below 130 gets 20 added, so health can end as high as 149.
+					if(player.GetComponent<StatusC>().health<130)
+					{
+						player.GetComponent<StatusC>().health+=20;
+					}
 				}
 				eatscript.ProgressFill.fillAmount=0;
 				ragdol.GetComponent<Rigidbody>().useGravity=true;
-				StartCoroutine(ragdolDestroy());
-				// Only below 130 gets 20 added, so health can end as high as 149.
-				if(player.GetComponent<StatusC>().health<130)
-				{
-					player.GetComponent<StatusC>().health+=20;
-				}
 			}
 		} else {
 			transform.localRotation=Quaternion.Euler(0f,0f,0f);
@@ -103,7 +105,12 @@ public class eatgameplay : MonoBehaviour {
 			player.GetComponent<CharacterMotorC>().enabled=false;
 			// Claws must be a valid index into enemyInClaws.
 			enemyInClaws[Claws].SetActive(true);
-			StartCoroutine(enemyfalse());
+			// k starts one enemyfalse per hold; enemyfalse resets it.
+			if(k==0)
+			{
+				k=1;
+				StartCoroutine(enemyfalse());
+			}
 		}
 
 	}
@@ -132,5 +139,6 @@ public class eatgameplay : MonoBehaviour {
 		player.GetComponent<CharacterMotorC>().enabled=true;
 		enemyInClaws[Claws].SetActive(false);
 		eatenemy=false;
+		k=0;
 	}
 }

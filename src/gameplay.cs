@@ -850,7 +850,7 @@ public class gameplay : MonoBehaviour
 				}
 
 				Images [7].SetActive (true);
-				if (giraffe < 2)
+				if (snake < 2)
 					targettext [13].text = (snake).ToString ();
 				if (tiger < 2)
 					targettext [14].text = (tiger).ToString ();

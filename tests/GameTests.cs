@@ -265,7 +265,7 @@ public class GameTests
 		Assert.True (Plays ("Tiger", "Eating"));
 		Run ("wait 1.1");
 		Assert.False (Shown ("Prey") || Shown ("Eat"));
-		Assert.Equal (140, Of<StatusC> ("Tiger").health);
+		Assert.Equal (120, Of<StatusC> ("Tiger").health);
 	}
 
 	[Fact]
