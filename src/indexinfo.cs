@@ -24,13 +24,11 @@ public class indexinfo : MonoBehaviour {
 	}
 	public void button1()
 	{
-		Indexno = Indexno;
 		gp.animalInfoFunction (Indexno);
 	}
 
 	public void button2()
 	{
-		Textureno = Textureno;
 		inapp.textures(Textureno);
 
 	}
