@@ -18,10 +18,6 @@ public class DenFamilyController : MonoBehaviour {
 	bool Sit=false;
 	void Start () {
 		pati.SetActive (false);
-		Playeranim.GetComponent<Animation>();
-		Mateanim.GetComponent<Animation>();
-		Childanim.GetComponent<Animation>();
-
 	}
 
 	void Update () {
